@@ -2,11 +2,91 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using System.IO.Ports;
+using Microsoft.Win32;
 
 namespace UV518
 {	
 	public partial class MainForm : Form 
 	{
+		// The radio's memory image; the wake-up code's record is the last and ends at 36447.
+		private byte[] bufAll = new byte[36448];
+		// 0 Chinese, 1 English.
+		private int Language = 0;
+		// true while Comm runs at 115200 (normal), false at 19200 (slow).
+		private bool flg_PortMode = true;
+
+		// One block per language, Chinese first.
+		private string[] None = { "無", "None" };
+		private string[] PowerItem = { "高", "低", "High", "Low" };
+		private string[] BusyLock = { "關閉", "載波", "亞音", "OFF", "Carrier", "Tone" };
+		private string[] BandItem = { "寬帶", "窄帶", "Wide", "Narrow" };
+		private string[] ScanAdd = { "添加", "刪除", "Add", "Del" };
+		private string[] Encrypt = { "關閉", "加密1", "加密2", "加密3", "OFF", "Encrypt 1", "Encrypt 2", "Encrypt 3" };
+		private string[] DcsStandard = { "標準", "反相", "自定義", "Standard", "Inverted", "Custom" };
+		private string[] CtcssTones = { "67.0", "69.3", "71.9", "74.4", "77.0", "79.7", "82.5", "85.4", "88.5", "91.5",
+			"94.8", "97.4", "100.0", "103.5", "107.2", "110.9", "114.8", "118.8", "123.0", "127.3",
+			"131.8", "136.5", "141.3", "146.2", "151.4", "156.7", "159.8", "162.2", "165.5", "167.9",
+			"171.3", "173.8", "177.3", "179.9", "183.5", "186.2", "189.9", "192.8", "196.6", "199.5",
+			"203.5", "206.5", "210.7", "218.1", "225.7", "229.1", "233.6", "241.8", "250.3", "254.1" };
+
+		private const string RegistryPath = @"Software\GK_D518";
+		private const string LanguageValueName = "SELSAVIO-D518 Language";
+
+		public MainForm()
+		{
+			InitializeComponent();
+
+			cboxRxSub.Items.Add(None[0]);
+			cboxRxSub.Items.AddRange(CtcssTones);
+			cboxTxSub.Items.Add(None[0]);
+			cboxTxSub.Items.AddRange(CtcssTones);
+
+			// Cells: 0 number, 1 name, 2 RX frequency, 3 RX tone, 4 TX frequency, 5 TX tone, 6 power,
+			// 7 busy lock, 8 band, 9 scan, 10 encrypt, 11 DCS standard.
+			ListViewItem[] rows = new ListViewItem[1001];
+			for (int i = 0; i < 1001; i++)
+			{
+				rows[i] = new ListViewItem(new string[] { i.ToString(), "", "", None[0], "", None[0],
+					PowerItem[0], BusyLock[0], BandItem[0], ScanAdd[0], Encrypt[0], DcsStandard[0] });
+			}
+			listChannel.Items.AddRange(rows);
+
+			SelectFirstEntries(this);
+
+			// The language handlers set the texts of both languages, so the saved one is applied
+			// through them.
+			if (ReadRenewWaysFromRegistry(LanguageValueName) == "1")
+				mbtnEN_Click(this, EventArgs.Empty);
+			else
+				mbtnCN_Click(this, EventArgs.Empty);
+		}
+
+		private void SelectFirstEntries(Control parent)
+		{
+			foreach (Control control in parent.Controls)
+			{
+				ComboBox box = control as ComboBox;
+				if (box != null && box.Items.Count > 0) box.SelectedIndex = 0;
+				SelectFirstEntries(control);
+			}
+		}
+
+		private void SaveRenewWaysToRegistry(string name, string value)
+		{
+			using (RegistryKey key = Registry.CurrentUser.CreateSubKey(RegistryPath))
+			{
+				key.SetValue(name, value);
+			}
+		}
+
+		private string ReadRenewWaysFromRegistry(string name)
+		{
+			using (RegistryKey key = Registry.CurrentUser.OpenSubKey(RegistryPath))
+			{
+				return key == null ? null : key.GetValue(name) as string;
+			}
+		}
+
 		/// <summary>
 		/// Switches every visible label, list entry and channel-row text to Chinese. Language 0
 		/// means Chinese and is used as an index into the language tables. The choice is saved so
