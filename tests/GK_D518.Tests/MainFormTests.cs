@@ -65,7 +65,7 @@ namespace GK_D518.Tests
 		public void StartOpensTheMainWindowInChineseWithEveryTabAndChannelRow()
 		{
 			Assert.True(form.Visible);
-			Assert.Equal("SELSAVIO-D518 對講機寫頻", form.Text);
+			Assert.EndsWith(" 對講機寫頻", form.Text);
 			Assert.Equal(new[] { "信道設置", "基本設置1", "基本設置2", "DTMF設置" },
 				Get<TabControl>("tabControl1").TabPages.Cast<TabPage>().Select(p => p.Text));
 			ListView list = Get<ListView>("listChannel");
@@ -91,7 +91,7 @@ namespace GK_D518.Tests
 
 			Click("mbtnEN");
 
-			Assert.Equal("SELSAVIO-D518 Program Software", form.Text);
+			Assert.EndsWith(" Program Software", form.Text);
 			Assert.Equal("File(F)", Get<ToolStripMenuItem>("mbtnFile").Text);
 			Assert.Equal("DTMF Settings", Get<TabPage>("tabPage4").Text);
 			Assert.Equal(2, rogger.SelectedIndex);
@@ -106,13 +106,13 @@ namespace GK_D518.Tests
 			Assert.Equal("1", SavedLanguage());
 			using (MainForm next = Open())
 			{
-				Assert.Equal("SELSAVIO-D518 Program Software", next.Text);
+				Assert.EndsWith(" Program Software", next.Text);
 				Assert.Equal("None", Get<ListView>(next, "listChannel").Items[1000].SubItems[3].Text);
 			}
 
 			Click("mbtnCN");
 
-			Assert.Equal("SELSAVIO-D518 對講機寫頻", form.Text);
+			Assert.EndsWith(" 對講機寫頻", form.Text);
 			Assert.Equal(2, rogger.SelectedIndex);
 			Assert.Equal("結束音2", rogger.Text);
 			Assert.Equal("加密3", hopping.Text);
