@@ -151,6 +151,8 @@ namespace UV518
 			this.tbtnMode.Click += new System.EventHandler(this.tbtnMode_Click);
 			this.toolStripButton1.Text = "CMD";
 			this.toolStripButton1.Click += new System.EventHandler(this.toolStripButton1_Click);
+			// Mono sizes a ToolStripTextBox to its text, so the empty box would have no width to click in.
+			this.txt_test.TextBox.MinimumSize = new System.Drawing.Size(100, 0);
 			this.txt_test.Visible = false;
 			this.labPort.AutoSize = true;
 			this.labPort.Location = new System.Drawing.Point(12, 58);

@@ -155,6 +155,7 @@ namespace GK_D518.Tests
 			{
 				Click("toolStripButton1");
 				Assert.True(box.Visible);
+				Assert.True(box.Width > 0);
 				box.Text = word;
 				Click("toolStripButton1");
 				Assert.False(box.Visible);
