@@ -96,7 +96,7 @@ namespace UV518
 		{
 			Language = 0;
 			// The value is saved as the text "0" or "1" under the key shown.
-			SaveRenewWaysToRegistry("SELSAVIO-D518 Language", Language.ToString());
+			SaveRenewWaysToRegistry(LanguageValueName, Language.ToString());
 			this.Text = "SELSAVIO-D518 對講機寫頻";
 			
 			mbtnFile.Text = "文件(F)";
@@ -481,7 +481,7 @@ namespace UV518
 		private void mbtnEN_Click(object sender, EventArgs e)
 		{
 			Language = 1;
-			SaveRenewWaysToRegistry("SELSAVIO-D518 Language", Language.ToString());
+			SaveRenewWaysToRegistry(LanguageValueName, Language.ToString());
 			this.Text = "SELSAVIO-D518 Program Software";
 			
 			mbtnFile.Text = "File(F)";
