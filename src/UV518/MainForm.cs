@@ -55,7 +55,7 @@ namespace UV518
 
 			// The language handlers set the texts of both languages, so the saved one is applied
 			// through them.
-			if (ReadRenewWaysFromRegistry(LanguageValueName) == "1")
+			if (ReadSettingFromRegistry(LanguageValueName) == "1")
 				mbtnEN_Click(this, EventArgs.Empty);
 			else
 				mbtnCN_Click(this, EventArgs.Empty);
@@ -71,7 +71,7 @@ namespace UV518
 			}
 		}
 
-		private void SaveRenewWaysToRegistry(string name, string value)
+		private void SaveSettingToRegistry(string name, string value)
 		{
 			using (RegistryKey key = Registry.CurrentUser.CreateSubKey(RegistryPath))
 			{
@@ -79,7 +79,7 @@ namespace UV518
 			}
 		}
 
-		private string ReadRenewWaysFromRegistry(string name)
+		private string ReadSettingFromRegistry(string name)
 		{
 			using (RegistryKey key = Registry.CurrentUser.OpenSubKey(RegistryPath))
 			{
@@ -96,7 +96,7 @@ namespace UV518
 		{
 			Language = 0;
 			// The value is saved as the text "0" or "1" under the key shown.
-			SaveRenewWaysToRegistry(LanguageValueName, Language.ToString());
+			SaveSettingToRegistry(LanguageValueName, Language.ToString());
 			this.Text = "SELSAVIO-D518 對講機寫頻";
 			
 			mbtnFile.Text = "文件(F)";
@@ -481,7 +481,7 @@ namespace UV518
 		private void mbtnEN_Click(object sender, EventArgs e)
 		{
 			Language = 1;
-			SaveRenewWaysToRegistry(LanguageValueName, Language.ToString());
+			SaveSettingToRegistry(LanguageValueName, Language.ToString());
 			this.Text = "SELSAVIO-D518 Program Software";
 			
 			mbtnFile.Text = "File(F)";
