@@ -41,7 +41,7 @@ namespace UV518
 			this.tbtnPort = new System.Windows.Forms.ToolStripButton();
 			this.tbtnAbout = new System.Windows.Forms.ToolStripButton();
 			this.tbtnMode = new System.Windows.Forms.ToolStripButton();
-			this.toolStripButton1 = new System.Windows.Forms.ToolStripButton();
+			this.tbtnCommand = new System.Windows.Forms.ToolStripButton();
 			this.txt_test = new System.Windows.Forms.ToolStripTextBox();
 			this.labPort = new System.Windows.Forms.Label();
 			this.labFCC = new System.Windows.Forms.Label();
@@ -146,11 +146,11 @@ namespace UV518
 			this.mbtnEN.Text = "English";
 			this.mbtnCN.Click += new System.EventHandler(this.mbtnCN_Click);
 			this.mbtnEN.Click += new System.EventHandler(this.mbtnEN_Click);
-			this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.tbtnNew, this.tbtnOpen, this.tbtnSave, this.tbtnRead, this.tbtnWrite, this.tbtnPort, this.tbtnAbout, this.tbtnMode, this.toolStripButton1, this.txt_test });
+			this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.tbtnNew, this.tbtnOpen, this.tbtnSave, this.tbtnRead, this.tbtnWrite, this.tbtnPort, this.tbtnAbout, this.tbtnMode, this.tbtnCommand, this.txt_test });
 			this.tbtnMode.Text = "正常模式";
 			this.tbtnMode.Click += new System.EventHandler(this.tbtnMode_Click);
-			this.toolStripButton1.Text = "CMD";
-			this.toolStripButton1.Click += new System.EventHandler(this.toolStripButton1_Click);
+			this.tbtnCommand.Text = "CMD";
+			this.tbtnCommand.Click += new System.EventHandler(this.tbtnCommand_Click);
 			// Mono sizes a ToolStripTextBox to its text, so the empty box would have no width to click in.
 			this.txt_test.TextBox.MinimumSize = new System.Drawing.Size(100, 0);
 			this.txt_test.Visible = false;
@@ -447,7 +447,7 @@ namespace UV518
 		private System.Windows.Forms.ToolStripButton tbtnPort;
 		private System.Windows.Forms.ToolStripButton tbtnAbout;
 		private System.Windows.Forms.ToolStripButton tbtnMode;
-		private System.Windows.Forms.ToolStripButton toolStripButton1;
+		private System.Windows.Forms.ToolStripButton tbtnCommand;
 		private System.Windows.Forms.ToolStripTextBox txt_test;
 		private System.Windows.Forms.Label labPort;
 		private System.Windows.Forms.Label labFCC;

@@ -330,7 +330,7 @@ namespace UV518
         /// This is a two-step command entry: the first click only reveals txt_test, and the next
         /// click runs whatever was typed there.
         /// </summary>
-        private void toolStripButton1_Click(object sender, System.EventArgs e)
+        private void tbtnCommand_Click(object sender, System.EventArgs e)
         {
             if (txt_test.Visible == false)
             {

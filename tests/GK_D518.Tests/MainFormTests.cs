@@ -153,11 +153,11 @@ namespace GK_D518.Tests
 			GroupBox txAllow = Get<GroupBox>("GrpTXAllow");
 			Action<string> run = word =>
 			{
-				Click("toolStripButton1");
+				Click("tbtnCommand");
 				Assert.True(box.Visible);
 				Assert.True(box.Width > 0);
 				box.Text = word;
-				Click("toolStripButton1");
+				Click("tbtnCommand");
 				Assert.False(box.Visible);
 				Assert.Equal("", box.Text);
 			};
